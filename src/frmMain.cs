@@ -1029,6 +1029,7 @@ namespace D2ModLauncher
 			// A new version starts with an empty path until one is entered or browsed to.
 			MainModList.AddVersion("", versionName);
 			VersionListView.Items.Add(versionName).Selected = true;
+			RefreshVersionComboBox();
 			return true;
 		}
 
@@ -1144,6 +1145,9 @@ namespace D2ModLauncher
 				MainModListIndex = ModListListView.SelectedIndices[0];
 
 				ModObject Mod = MainModList.Items[MainModListIndex];
+				// Filling in the folder and save folder controls below fires handlers that
+				// rewrite SaveFolderPath, so the stored path is read first.
+				string SaveFolderPath = Mod.SaveFolderPath;
 
 				// Main tab is load settings, so open that first
 				ModFolderTextBox.Text = Mod.ModFolderPath;
@@ -1233,14 +1237,14 @@ namespace D2ModLauncher
 				// The "inside mod directory" option is recognized only when the save path equals
 				// the mod folder plus "\save", ignoring case. Any other path is shown as a
 				// specific folder.
-				if (Mod.SaveFolderPath.ToLower() == Mod.ModFolderPath.ToLower() + @"\save")
+				if (SaveFolderPath.ToLower() == Mod.ModFolderPath.ToLower() + @"\save")
 				{
 					UseModSaveFolderRadioButton.Checked = true;
 				}
 				else
 				{
 					UseSpecificSaveFolderRadioButton.Checked = true;
-					SpecificSaveFolderTextBox.Text = Mod.SaveFolderPath;
+					SpecificSaveFolderTextBox.Text = SaveFolderPath;
 				}
 
 				// check the version combo box
@@ -1903,8 +1907,11 @@ namespace D2ModLauncher
 		private void ModListListView_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
 			// The edited name is copied to the model so the list view and MainModList stay in
-			// step.
-			MainModList.Items[MainModListIndex].Name = e.Label;
+			// step. A cancelled or unchanged edit gives a null label and keeps the old name.
+			if (e.Label != null)
+			{
+				MainModList.Items[MainModListIndex].Name = e.Label;
+			}
 		}
 
 		/// <summary>
@@ -2053,14 +2060,22 @@ namespace D2ModLauncher
 
 		private void VersionListView_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
-			MainModList.D2Versions[MainModListVersionIndex].Text = e.Label;
+			if (e.Label != null)
+			{
+				MainModList.D2Versions[MainModListVersionIndex].Text = e.Label;
+				RefreshVersionComboBox();
+			}
 		}
 
 		private void VersionComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// The label text is stored, not the index, so reordering versions does not change
-			// which one a mod uses.
-			MainModList.Items[MainModListIndex].Version = VersionComboBox.SelectedItem.ToString();
+			// which one a mod uses. A rebuild of the combo leaves no item selected, and with no
+			// mod selected there is nothing to store it on.
+			if (ModListListView.SelectedIndices.Count == 1 && VersionComboBox.SelectedItem != null)
+			{
+				MainModList.Items[MainModListIndex].Version = VersionComboBox.SelectedItem.ToString();
+			}
 		}
 	}
 }
