@@ -1815,7 +1815,10 @@ namespace D2ModLauncher
 				// The user's own save path is read before it is overwritten, so it can be written
 				// back once the game exits.
 				DefaultSavePath = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey).GetValue("Save Path").ToString();
-				Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey, true).SetValue("Save Path", CurrentMod.SaveFolderPath);
+				RegistryKey SaveKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey, true);
+				SaveKey.SetValue("Save Path", CurrentMod.SaveFolderPath);
+				// The value is written out now, before the game starts and reads it.
+				SaveKey.Flush();
 			}
 
 			// remove the previous mod's files
@@ -1837,7 +1840,7 @@ namespace D2ModLauncher
 					// move all the files over
 					foreach(string file in files)
 					{
-						string filename = file.Substring(file.LastIndexOf(@"\") + 1);
+						string filename = Path.GetFileName(file);
 						string d2l = Diablo2Path+@"\"+filename;
 						string dest = d2l + ".d2l";
 						// save existing files
@@ -1854,8 +1857,9 @@ namespace D2ModLauncher
 				}
 			}
 
-			// The mod's parameters are passed as typed, e.g. "-direct -txt -w".
-			NewD2Process.StartInfo.Arguments = CurrentMod.Parameters;
+			// The mod's parameters are passed as typed, e.g. "-direct -txt -w", when Use Parameters
+			// is checked.
+			NewD2Process.StartInfo.Arguments = CurrentMod.UseParameters ? CurrentMod.Parameters : "";
 			NewD2Process.StartInfo.CreateNoWindow = false;
 			NewD2Process.StartInfo.ErrorDialog = true;
 			NewD2Process.StartInfo.ErrorDialogParentHandle = this.Handle;
