@@ -9,7 +9,7 @@ namespace D2ModLauncher
 	{
 		public String Name = "", ModFolderPath = "", Parameters = "", SaveFolderPath = "", Version = "";
 		public String FilesToLoad = "", FilesToSkip = "", FoldersToLoad = "", FoldersToSkip = "";
-		public LoadMethod FileLoadMethod = LoadMethod.None, FolderLoadMethod = LoadMethod.None;
-		public bool UseParameters = false, UseSaveFolder = false;
+		public LoadMethod FileLoadMethod, FolderLoadMethod;
+		public bool UseParameters, UseSaveFolder;
 	}
 }
