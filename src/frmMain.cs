@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using System.Diagnostics;
+using System.Collections.Generic;
 
 namespace D2ModLauncher
 {
@@ -1260,8 +1261,8 @@ namespace D2ModLauncher
 						break;
 					}
 				}
-				// A version label that no longer exists, for example after a rename or delete,
-				// falls back to "Default" and is written back to the mod.
+				// A version label that no longer exists, for example after a delete, falls back to
+				// "Default" and is written back to the mod.
 				if (!versionFound)
 				{
 					Mod.Version = "Default";
@@ -1540,7 +1541,7 @@ namespace D2ModLauncher
 		/// </summary>
 		private void LoadAllFilesRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (LoadAllFilesRadioButton.Checked) 
+			if (LoadAllFilesRadioButton.Checked && LoadFilesCheckBox.Checked) 
 			{
 				MainModList.Items[MainModListIndex].FileLoadMethod = LoadMethod.AllItems;
 			}
@@ -1548,7 +1549,7 @@ namespace D2ModLauncher
 
 		private void LoadOnlyTheseFilesRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (LoadOnlyTheseFilesRadioButton.Checked) 
+			if (LoadOnlyTheseFilesRadioButton.Checked && LoadFilesCheckBox.Checked) 
 			{
 				MainModList.Items[MainModListIndex].FileLoadMethod = LoadMethod.OnlyTheseItems;
 			}
@@ -1556,7 +1557,7 @@ namespace D2ModLauncher
 
 		private void LoadAllExceptTheseFilesRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (LoadAllExceptTheseFilesRadioButton.Checked) 
+			if (LoadAllExceptTheseFilesRadioButton.Checked && LoadFilesCheckBox.Checked) 
 			{
 				MainModList.Items[MainModListIndex].FileLoadMethod = LoadMethod.AllButTheseItems;
 			}
@@ -1564,7 +1565,7 @@ namespace D2ModLauncher
 
 		private void LoadAllFoldersRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (LoadAllFoldersRadioButton.Checked) 
+			if (LoadAllFoldersRadioButton.Checked && LoadFoldersCheckBox.Checked) 
 			{
 				MainModList.Items[MainModListIndex].FolderLoadMethod = LoadMethod.AllItems;
 			}
@@ -1572,7 +1573,7 @@ namespace D2ModLauncher
 
 		private void LoadOnlyTheseFoldersRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (LoadOnlyTheseFoldersRadioButton.Checked) 
+			if (LoadOnlyTheseFoldersRadioButton.Checked && LoadFoldersCheckBox.Checked) 
 			{
 				MainModList.Items[MainModListIndex].FolderLoadMethod = LoadMethod.OnlyTheseItems;
 			}
@@ -1580,7 +1581,7 @@ namespace D2ModLauncher
 
 		private void LoadAllExceptTheseFoldersRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if (LoadAllExceptTheseFoldersRadioButton.Checked) 
+			if (LoadAllExceptTheseFoldersRadioButton.Checked && LoadFoldersCheckBox.Checked) 
 			{
 				MainModList.Items[MainModListIndex].FolderLoadMethod = LoadMethod.AllButTheseItems;
 			}
@@ -1802,8 +1803,13 @@ namespace D2ModLauncher
 			string RegKey = @"Software\Blizzard Entertainment\Diablo II";
 
 			Process NewD2Process = new Process();
+			bool Started = false;
+			// Version files that the install folder did not have, deleted after the game exits.
+			List<string> AddedFiles = new List<string>();
 			ModObject CurrentMod = MainModList.Items[MainModListIndex];
-			string Diablo2Path = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey).GetValue("InstallPath").ToString();
+			RegistryKey D2Key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey);
+			string Diablo2Path = D2Key.GetValue("InstallPath").ToString();
+			D2Key.Close();
 			// Trailing separators are stripped so the "\\game.exe" and "\" joins below give
 			// exactly one backslash, e.g. "C:\Games\D2\" becomes "C:\Games\D2" and then
 			// "C:\Games\D2\game.exe".
@@ -1814,11 +1820,12 @@ namespace D2ModLauncher
 			{
 				// The user's own save path is read before it is overwritten, so it can be written
 				// back once the game exits.
-				DefaultSavePath = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey).GetValue("Save Path").ToString();
 				RegistryKey SaveKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey, true);
+				DefaultSavePath = SaveKey.GetValue("Save Path").ToString();
 				SaveKey.SetValue("Save Path", CurrentMod.SaveFolderPath);
 				// The value is written out now, before the game starts and reads it.
 				SaveKey.Flush();
+				SaveKey.Close();
 			}
 
 			// remove the previous mod's files
@@ -1851,6 +1858,10 @@ namespace D2ModLauncher
 							// RemoveMod relies on this suffix to undo the swap.
 							File.Move(d2l, dest);
 						}
+						else
+						{
+							AddedFiles.Add(d2l);
+						}
 						// copy version
 						File.Copy(file, d2l, true);
 					}
@@ -1873,7 +1884,7 @@ namespace D2ModLauncher
 			
 			try
 			{
-				NewD2Process.Start();
+				Started = NewD2Process.Start();
 			}
 			catch (Exception err)
 			{
@@ -1887,8 +1898,11 @@ namespace D2ModLauncher
 			// not respond until then.
 			this.ShowInTaskbar = false;
 
-			// Wait for D2 to close
-			NewD2Process.WaitForExit();
+			// Wait for D2 to close; a game that failed to start has nothing to wait for.
+			if (Started)
+			{
+				NewD2Process.WaitForExit();
+			}
 
 			// Restore the launcher
 			this.ShowInTaskbar = true;
@@ -1897,12 +1911,18 @@ namespace D2ModLauncher
 			if (CurrentMod.UseSaveFolder)
 			{
 				// The registry value goes back to what was read before launch.
-				Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey, true).SetValue("Save Path", DefaultSavePath);
+				RegistryKey RestoreKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey, true);
+				RestoreKey.SetValue("Save Path", DefaultSavePath);
+				RestoreKey.Close();
 			}
 
-			// Every swapped file is restored after the game exits, so the install folder ends up
-			// as it was before launch.
+			// Every swapped file is restored, and every added one deleted, after the game exits,
+			// so the install folder ends up as it was before launch.
 			RemoveMod(Diablo2Path);
+			foreach (string file in AddedFiles)
+			{
+				File.Delete(file);
+			}
 		}
 
 		/// <summary>
@@ -1923,7 +1943,14 @@ namespace D2ModLauncher
 		/// </summary>
 		private void OpenModFolderLabel_Click(object sender, System.EventArgs e)
 		{
-			Process.Start(MainModList.Items[MainModListIndex].ModFolderPath);
+			try
+			{
+				Process.Start(MainModList.Items[MainModListIndex].ModFolderPath);
+			}
+			catch (Exception err)
+			{
+				MessageBox.Show(err.ToString());
+			}
 		}
 
 		/// <summary>
@@ -1931,7 +1958,14 @@ namespace D2ModLauncher
 		/// </summary>
 		private void OpenVersionFolderLabel_Click(object sender, System.EventArgs e)
 		{
-			Process.Start(MainModList.D2Versions[MainModListVersionIndex].Path);
+			try
+			{
+				Process.Start(MainModList.D2Versions[MainModListVersionIndex].Path);
+			}
+			catch (Exception err)
+			{
+				MessageBox.Show(err.ToString());
+			}
 		}
 
 		/// <summary>
@@ -1939,7 +1973,14 @@ namespace D2ModLauncher
 		/// </summary>
 		private void OpenModSaveFolderLabel_Click(object sender, System.EventArgs e)
 		{
-			Process.Start(MainModList.Items[MainModListIndex].SaveFolderPath);
+			try
+			{
+				Process.Start(MainModList.Items[MainModListIndex].SaveFolderPath);
+			}
+			catch (Exception err)
+			{
+				MessageBox.Show(err.ToString());
+			}
 		}
 
 		/// <summary>
@@ -2066,6 +2107,14 @@ namespace D2ModLauncher
 		{
 			if (e.Label != null)
 			{
+				// Mods that use the version follow it to its new label.
+				foreach (ModObject Mod in MainModList.Items)
+				{
+					if (Mod.Version == MainModList.D2Versions[MainModListVersionIndex].Text)
+					{
+						Mod.Version = e.Label;
+					}
+				}
 				MainModList.D2Versions[MainModListVersionIndex].Text = e.Label;
 				RefreshVersionComboBox();
 			}

@@ -43,12 +43,13 @@ namespace D2ModLauncher.Tests
 		/// </summary>
 		protected void Click(string name)
 		{
-			Button button = Find<Button>(name);
-			for (Control c = button; c != null; c = c.Parent)
+			Control control = Find<Control>(name);
+			for (Control c = control; c != null; c = c.Parent)
 			{
 				if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
 			}
-			button.PerformClick();
+			if (control is Button) ((Button)control).PerformClick();
+			else typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
 		protected void Select(string list, int index)
@@ -72,16 +73,32 @@ namespace D2ModLauncher.Tests
 		}
 
 		/// <summary>
+		/// Does act and, in the dialog that it shows, does inDialog; tells whether one was shown.
+		/// </summary>
+		protected bool Answer(Action act, Action<Form> inDialog)
+		{
+			bool shown = false;
+			Timer timer = new Timer();
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				shown = true;
+				inDialog(Application.OpenForms[Application.OpenForms.Count - 1]);
+			};
+			timer.Start();
+			act();
+			timer.Stop();
+			return shown;
+		}
+
+		/// <summary>
 		/// Clicks a Browse button and, in the folder dialog, opens the tree down to Folder and
 		/// presses OK.
 		/// </summary>
 		protected void Browse(string button)
 		{
-			Timer timer = new Timer();
-			timer.Tick += delegate
+			Answer(() => Click(button), dialog =>
 			{
-				timer.Stop();
-				Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
 				TreeView tree = dialog.Controls.OfType<TreeView>().First();
 				TreeNode node = tree.Nodes[0].Nodes[0];
 				foreach (string part in Folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
@@ -91,9 +108,7 @@ namespace D2ModLauncher.Tests
 				}
 				tree.SelectedNode = node;
 				dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-			};
-			timer.Start();
-			Click(button);
+			});
 		}
 
 		public void Dispose()

@@ -87,6 +87,8 @@ namespace D2ModLauncher.Tests
 		public void EachModKeepsItsFolderAndVersion()
 		{
 			Click("AddModButton");
+			// Open Folder with no folder yet tells the user, and the window stays.
+			Assert.True(Answer(() => Click("OpenModFolderLabel"), box => box.Close()));
 			Click("AddVersionButton");
 			Click("AddVersionButton");
 			Browse("BrowseForModFolderButton");
@@ -134,13 +136,16 @@ namespace D2ModLauncher.Tests
 			Find<CheckBox>("UseOwnSaveFolderCheckBox").Checked = true;
 			Find<RadioButton>("UseSpecificSaveFolderRadioButton").Checked = true;
 			Browse("SpecificSaveFolderBrowseButton");
+			Click("AddModButton");
+			Select("ModListListView", 1);
+			Assert.Equal(Folder, Find<TextBox>("SpecificSaveFolderTextBox").Text);
 
 			Select("ModListListView", 0);
 			Assert.True(Find<RadioButton>("UseModSaveFolderRadioButton").Checked);
 			Select("ModListListView", 1);
 			Assert.True(Find<RadioButton>("UseSpecificSaveFolderRadioButton").Checked);
 			Assert.Equal(Folder, Find<TextBox>("SpecificSaveFolderTextBox").Text);
-			Assert.Equal(new[] { @"/mods/A\save", Folder }, Form.MainModList.Items.Select(m => m.SaveFolderPath));
+			Assert.Equal(new[] { @"/mods/A\save", Folder, "" }, Form.MainModList.Items.Select(m => m.SaveFolderPath));
 		}
 
 		[Fact]
@@ -151,8 +156,10 @@ namespace D2ModLauncher.Tests
 			Click("AddVersionButton");
 			Click("AddVersionButton");
 			Click("AddVersionButton");
+			Versions.SelectedIndex = 1;
 			Select("VersionListView", 0);
 			Rename("VersionListView", "Zeta");
+			Assert.Equal("Zeta", Form.MainModList.Items[0].Version);
 			Rename("VersionListView", null);
 			Find<TextBox>("VersionPathTextBox").Text = "/versions/zeta";
 			Assert.Equal(new[] { "Default", "Zeta", "Version 2", "Version 3" }, Versions.Items.Cast<string>());

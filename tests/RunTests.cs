@@ -13,6 +13,15 @@ namespace D2ModLauncher.Tests
 	/// </summary>
 	public class RunTests : FormTest
 	{
+		/// <summary>
+		/// Opens the game's key afresh: under Mono, the launcher's closing of its own handle to it
+		/// leaves the others stale.
+		/// </summary>
+		static RegistryKey Key()
+		{
+			return Registry.CurrentUser.CreateSubKey(@"Software\Blizzard Entertainment\Diablo II");
+		}
+
 		[Fact]
 		public void RunStartsTheGameWithTheModsSettingsAndPutsEverythingBack()
 		{
@@ -22,8 +31,9 @@ namespace D2ModLauncher.Tests
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "game.exe"), Path.Combine(install, "game.exe"));
 			File.WriteAllText(Path.Combine(install, "Patch.dat"), "game's");
 			File.WriteAllText(Path.Combine(version, "Patch.dat"), "the version's");
+			File.WriteAllText(Path.Combine(version, "Extra.dat"), "added");
 
-			RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Blizzard Entertainment\Diablo II");
+			RegistryKey key = Key();
 			object oldInstallPath = key.GetValue("InstallPath"), oldSavePath = key.GetValue("Save Path");
 			try
 			{
@@ -48,17 +58,27 @@ namespace D2ModLauncher.Tests
 				Assert.Contains("save path: " + mod + @"\save", log);
 				Assert.Contains("file: Patch.dat.d2l 6", log);
 				Assert.Contains("file: Patch.dat 13", log);
+				Assert.Contains("file: Extra.dat 5", log);
 				Assert.Equal("game's", File.ReadAllText(Path.Combine(install, "Patch.dat")));
 				Assert.False(File.Exists(Path.Combine(install, "Patch.dat.d2l")));
-				Assert.Equal("game's save", key.GetValue("Save Path"));
+				Assert.False(File.Exists(Path.Combine(install, "Extra.dat")));
+				Assert.Equal("game's save", Key().GetValue("Save Path"));
 
 				// Without Use Parameters the game gets no arguments.
 				Find<CheckBox>("UseParametersCheckBox").Checked = false;
 				Click("RunModButton");
 				Assert.Equal("arguments: ", File.ReadAllLines(Path.Combine(install, "game.log")).Last(l => l.StartsWith("arguments:")));
+
+				// A game that fails to start is told of, and the window and Save Path come back.
+				File.Delete(Path.Combine(install, "game.exe"));
+				Assert.True(Answer(() => Click("RunModButton"), box => box.Close()));
+				Assert.Equal(FormWindowState.Normal, Form.WindowState);
+				Assert.Equal("game's save", Key().GetValue("Save Path"));
+				Assert.Equal("game's", File.ReadAllText(Path.Combine(install, "Patch.dat")));
 			}
 			finally
 			{
+				key = Key();
 				foreach (var value in new[] { Tuple.Create("InstallPath", oldInstallPath), Tuple.Create("Save Path", oldSavePath) })
 				{
 					if (value.Item2 == null) key.DeleteValue(value.Item1, false);
