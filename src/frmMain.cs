@@ -1823,8 +1823,7 @@ namespace D2ModLauncher
 				RegistryKey SaveKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RegKey, true);
 				DefaultSavePath = SaveKey.GetValue("Save Path").ToString();
 				SaveKey.SetValue("Save Path", CurrentMod.SaveFolderPath);
-				// The value is written out now, before the game starts and reads it.
-				SaveKey.Flush();
+				// Closing writes the value out now, before the game starts and reads it.
 				SaveKey.Close();
 			}
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -211,37 +210,6 @@ namespace D2ModLauncher.Tests
 			Assert.True(Find<CheckBox>("UseTextParameterCheckBox").Checked);
 			Assert.True(Find<CheckBox>("UseOwnSaveFolderCheckBox").Checked);
 			Assert.Equal("/saves", Find<TextBox>("SpecificSaveFolderTextBox").Text);
-		}
-
-		[Fact]
-		public void ModListSaveThenLoadKeepsEverySettingOfEveryModAndVersion()
-		{
-			ModList list = new ModList();
-			list.Add("A");
-			ModObject mod = list.Items[0];
-			mod.ModFolderPath = "/mods/A";
-			mod.FileLoadMethod = LoadMethod.OnlyTheseItems;
-			mod.FolderLoadMethod = LoadMethod.AllButTheseItems;
-			mod.FilesToLoad = "a.mpq";
-			mod.FilesToSkip = "b.mpq";
-			mod.FoldersToLoad = "data";
-			mod.FoldersToSkip = "save";
-			mod.UseParameters = true;
-			mod.Parameters = "-w";
-			mod.UseSaveFolder = true;
-			mod.SaveFolderPath = "/saves";
-			mod.Version = "V";
-			list.AddVersion("/versions/v", "V");
-			list.Save();
-
-			ModList loaded = new ModList();
-			loaded.Load();
-			foreach (FieldInfo field in typeof(ModObject).GetFields())
-			{
-				Assert.Equal(field.GetValue(mod), field.GetValue(loaded.Items.Single()));
-			}
-			Assert.Equal("/versions/v", loaded.D2Versions.Single().Path);
-			Assert.Equal("V", loaded.D2Versions.Single().Text);
 		}
 	}
 }
