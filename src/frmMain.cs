@@ -1847,22 +1847,22 @@ namespace D2ModLauncher
 					foreach(string file in files)
 					{
 						string filename = Path.GetFileName(file);
-						string d2l = Diablo2Path+@"\"+filename;
-						string dest = d2l + ".d2l";
+						string target = Diablo2Path+@"\"+filename;
+						string dest = target + ".d2l";
 						// save existing files
-						if(File.Exists(d2l))
+						if(File.Exists(target))
 						{
 							// The game's own file is kept under a ".d2l" suffix, e.g. "Game.exe"
 							// becomes "Game.exe.d2l", before the version's copy overwrites it.
 							// RemoveMod relies on this suffix to undo the swap.
-							File.Move(d2l, dest);
+							File.Move(target, dest);
 						}
 						else
 						{
-							AddedFiles.Add(d2l);
+							AddedFiles.Add(target);
 						}
 						// copy version
-						File.Copy(file, d2l, true);
+						File.Copy(file, target, true);
 					}
 				}
 			}
