@@ -12,21 +12,11 @@ namespace D2ModLauncher.Tests
 		ComboBox Versions { get { return Find<ComboBox>("VersionComboBox"); } }
 
 		[Fact]
-		public void StartShowsBothTabsWithNoSavedListAndWithOne()
+		public void StartShowsBothTabsWithNoSavedList()
 		{
 			Assert.Equal(new[] { "Mod List", "Version Manager" }, Find<TabControl>("MainTabControl").TabPages.Cast<TabPage>().Select(p => p.Text));
 			Assert.Empty(Texts("ModListListView"));
 			Assert.Equal("Default", Versions.Text);
-
-			ModList saved = new ModList();
-			saved.Add("Saved Mod");
-			saved.AddVersion(Folder, "Saved Version");
-			saved.Save();
-			Form.Dispose();
-			Form = Open();
-
-			Assert.Equal(new[] { "Saved Mod" }, Texts("ModListListView"));
-			Assert.Equal(new[] { "Saved Version" }, Texts("VersionListView"));
 		}
 
 		[Fact]

@@ -89,8 +89,7 @@ namespace D2ModLauncher.Tests
 		}
 
 		[Theory]
-		[InlineData(" C:/Games//D2\\ ", @"C:\Games\D2")]
-		[InlineData(@"C:\\\Games\\\", @"C:\Games")]
+		[InlineData(@" C:/Games\\\D2\\ ", @"C:\Games\D2")]
 		[InlineData("  ", "")]
 		public void FixFolderPathTurnsSlashesFoldsRepeatedSeparatorsAndDropsTrailingOnes(string folderPath, string expected)
 		{
